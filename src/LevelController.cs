@@ -20,15 +20,15 @@ public class LevelController : MonoBehaviour
         thisImage = GetComponent<Image>();
         thisButton = GetComponent<Button>();
         text_level = GetComponentInChildren<Text>();
-        int GetLevel = PlayerPrefs.GetInt("LEVELS");
+        int unlockedLevels = PlayerPrefs.GetInt("LEVELS");
 
-        if (GetLevel >= level)
+        if (unlockedLevels >= level)
         {
             thisImage.sprite = unLockSprite;
             thisButton.enabled = true;
             text_level.enabled = true;
         }
-        if(GetLevel < level)
+        if(unlockedLevels < level)
         {
             thisImage.sprite = lockSprite;
             thisButton.enabled = false;
@@ -45,8 +45,8 @@ public class LevelController : MonoBehaviour
     IEnumerator LevelLoad()
     {
         levelLoadScene.SetActive(true);
-        AsyncOperation ascync = SceneManager.LoadSceneAsync("Play");
-        while (!ascync.isDone)
+        AsyncOperation asyncLoad = SceneManager.LoadSceneAsync("Play");
+        while (!asyncLoad.isDone)
         {
             yield return null;
         }
