@@ -6,7 +6,7 @@ using UnityEngine.Purchasing;
 public class In_App_Pun : MonoBehaviour, IStoreListener
 {
     GameObject upgrades_Object;
-    Upgrades_Shop upgrad_Shop_Script;
+    Upgrades_Shop upgrades_Shop_Script;
     static IStoreController m_StoreController;
     static IExtensionProvider m_StoreExtensionProvider;
 
@@ -20,7 +20,7 @@ public class In_App_Pun : MonoBehaviour, IStoreListener
     void Start()
     {
         upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-        upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+        upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
         if (m_StoreController == null)
         {
             InitializePurchasing();
@@ -109,43 +109,43 @@ public class In_App_Pun : MonoBehaviour, IStoreListener
         {
             Debug.Log(string.Format("Bought: '{0}'", args.purchasedProduct.definition.id));
             upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-            upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
-            upgrad_Shop_Script.Purchasing_Gem(12000, 3);
+            upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+            upgrades_Shop_Script.Purchasing_Gem(12000, 3);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goi_Mua_Them_5500_Ball, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("Bought: '{0}'", args.purchasedProduct.definition.id));
             upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-            upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
-            upgrad_Shop_Script.Purchasing_Gem(22000, 5);
+            upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+            upgrades_Shop_Script.Purchasing_Gem(22000, 5);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goi_Mua_Them_13000_Ball, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("Bought: '{0}'", args.purchasedProduct.definition.id));
             upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-            upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
-            upgrad_Shop_Script.Purchasing_Gem(48000, 10);
+            upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+            upgrades_Shop_Script.Purchasing_Gem(48000, 10);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goi_Mua_Them_30000_Ball, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("Bought: '{0}'", args.purchasedProduct.definition.id));
             upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-            upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
-            upgrad_Shop_Script.Purchasing_Gem(102400, 20);
+            upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+            upgrades_Shop_Script.Purchasing_Gem(102400, 20);
         }
         else if (String.Equals(args.purchasedProduct.definition.id, goi_Mua_Them_85000_Ball, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("Bought: '{0}'", args.purchasedProduct.definition.id));
             upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-            upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
-            upgrad_Shop_Script.Purchasing_Gem(300000, 50);
+            upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+            upgrades_Shop_Script.Purchasing_Gem(300000, 50);
         }
             else if (String.Equals(args.purchasedProduct.definition.id, goi_No_Ads, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("Bought: '{0}'", args.purchasedProduct.definition.id));
             upgrades_Object = GameObject.FindGameObjectWithTag("Ui_Controller");
-            upgrad_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
-            upgrad_Shop_Script.Buy_No_Ads();
+            upgrades_Shop_Script = upgrades_Object.GetComponent<Upgrades_Shop>();
+            upgrades_Shop_Script.Buy_No_Ads();
         }
         else
         {
