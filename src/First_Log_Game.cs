@@ -12,21 +12,21 @@ public class First_Log_Game : MonoBehaviour
     int boss_chanllenger_Level_2;
     int boss_chanllenger_Level_3;
     int boss_chanllenger_Level_4;
-    int set_New_VeTo_Level;
+    int set_New_Veto_Level;
     int veto_Saiyan_Level;
     void Awake()
     {
-        set_New_VeTo_Level = PlayerPrefs.GetInt("SET_NEW_VETO");
+        set_New_Veto_Level = PlayerPrefs.GetInt("SET_NEW_VETO");
         veto_Saiyan_Level = PlayerPrefs.GetInt("VETO_SAIYA_LEVEL");
-        if (set_New_VeTo_Level <= 0)
+        if (set_New_Veto_Level <= 0)
         {
             if (veto_Saiyan_Level >= 6 )
             {
                 veto_Saiyan_Level = 6;
                 PlayerPrefs.SetInt("VETO_SAIYA_LEVEL", veto_Saiyan_Level);
             }
-            set_New_VeTo_Level = 1;
-            PlayerPrefs.SetInt("SET_NEW_VETO", set_New_VeTo_Level);
+            set_New_Veto_Level = 1;
+            PlayerPrefs.SetInt("SET_NEW_VETO", set_New_Veto_Level);
         }
         boss_chanllenger_Level_1 = PlayerPrefs.GetInt("BOSS_CHANLLENGER_1");
         boss_chanllenger_Level_2 = PlayerPrefs.GetInt("BOSS_CHANLLENGER_2");
